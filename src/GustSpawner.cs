@@ -177,20 +177,20 @@ public class GustSpawner : MonoBehaviour
 
     // Create a random shooter enemy and place outside of the visible game screen
     private void CreateRandomShooter(){
-        // Shooters appear on a random side: fixed x of -20 or 20, or fixed y of -14 or 14. The
+        // Shooters appear on a random side: x of -20 or 20, or y of -14 or 14, from this object. The
         // other coordinate comes from float Range around this object.
         if(FlipCoin()){
             if(FlipCoin()){
-                x = -20f;
+                x = transform.position.x-20f;
             }else{
-                x = 20f;
+                x = transform.position.x+20f;
             }
             y = Random.Range(this.transform.position.y-14f, this.transform.position.y+14f);
         }else{
             if(FlipCoin()){
-                y = -14f;
+                y = transform.position.y-14f;
             }else{
-                y = 14f;
+                y = transform.position.y+14f;
             }
             x = Random.Range(this.transform.position.x-20f, this.transform.position.x+20f);
         }

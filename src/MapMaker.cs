@@ -11,7 +11,7 @@ public class MapMaker : MonoBehaviour
     private GameObject tile;
     private GameObject tilePrefab;
     public Tilemap tileMap;
-    public Tile[] tiles = new Tile[3];
+    public Tile[] tiles = new Tile[4];
     // Start is called before the first frame update
     void Start()
     {
