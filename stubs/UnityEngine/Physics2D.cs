@@ -84,6 +84,9 @@ namespace UnityEngine
                 }
             }
             Collider2D[] colliders = objects.SelectMany(o => o.components.OfType<Collider2D>()).Where(c => c.enabled).ToArray();
+            bool[] moving = colliders.Select(c => c.GetComponent<Rigidbody2D>() is not null).ToArray();
+            Vector2[] centre = colliders.Select(c => (Vector2)c.transform.position).ToArray();
+            Vector2[] half = colliders.Select(c => c.half).ToArray();
             HashSet<(int, int)> touching = new HashSet<(int, int)>();
             for (int i = 0; i < colliders.Length; i++)
             {
@@ -91,7 +94,7 @@ namespace UnityEngine
                 {
                     Collider2D a = colliders[i];
                     Collider2D b = colliders[j];
-                    if (ReferenceEquals(a.gameObject, b.gameObject) || (a.GetComponent<Rigidbody2D>() is null && b.GetComponent<Rigidbody2D>() is null) || !Overlap(a, b))
+                    if (ReferenceEquals(a.gameObject, b.gameObject) || !(moving[i] || moving[j]) || System.Math.Abs(centre[i].x - centre[j].x) >= half[i].x + half[j].x || System.Math.Abs(centre[i].y - centre[j].y) >= half[i].y + half[j].y)
                     {
                         continue;
                     }
@@ -116,12 +119,6 @@ namespace UnityEngine
                 }
             }
             s_Touching = touching;
-        }
-
-        static bool Overlap(Collider2D a, Collider2D b)
-        {
-            return System.Math.Abs(a.transform.position.x - b.transform.position.x) < a.half.x + b.half.x
-                && System.Math.Abs(a.transform.position.y - b.transform.position.y) < a.half.y + b.half.y;
         }
     }
 
