@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Tilemaps;
@@ -137,7 +138,7 @@ public class JobTests : GameTest
         Random.InitState(3);
         int[] enemies = new int[8];
         int[] cubes = new int[8];
-        System.Collections.Generic.HashSet<GameObject> seen = new System.Collections.Generic.HashSet<GameObject>(Tagged("Chaser").Concat(Tagged("Shooter")));
+        HashSet<GameObject> seen = new HashSet<GameObject>(Tagged("Chaser").Concat(Tagged("Shooter")));
         while (wave.gustLevel < 7)
         {
             // The HUD shows the level that the frame began with.

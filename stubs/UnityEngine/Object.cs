@@ -34,7 +34,7 @@ namespace UnityEngine
 
         public override bool Equals(object other)
         {
-            return other is Object o && this == o;
+            return ReferenceEquals(this, other);
         }
 
         public override int GetHashCode()
@@ -126,7 +126,7 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         public Transform transform { get; }
 
-        public GameObject(string name = "New Game Object") : this(name, true)
+        public GameObject(string name) : this(name, true)
         {
         }
 

@@ -62,7 +62,7 @@ namespace UnityEngine
         }
     }
 
-    public static class Physics2D
+    internal static class Physics2D
     {
         static HashSet<(int, int)> s_Touching = new HashSet<(int, int)>();
 
