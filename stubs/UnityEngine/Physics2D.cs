@@ -34,7 +34,8 @@ namespace UnityEngine
 
         internal bool Contains(Vector3 point)
         {
-            return System.Math.Abs(point.x - transform.position.x) <= half.x && System.Math.Abs(point.y - transform.position.y) <= half.y;
+            Vector2 extent = half;
+            return System.Math.Abs(point.x - transform.position.x) <= extent.x && System.Math.Abs(point.y - transform.position.y) <= extent.y;
         }
     }
 
@@ -73,18 +74,19 @@ namespace UnityEngine
             foreach (GameObject obj in objects)
             {
                 Rigidbody2D body = obj.GetComponent<Rigidbody2D>();
-                if (body is not null && body.bodyType != RigidbodyType2D.Static)
+                if (body is null)
+                {
+                    continue;
+                }
+                if (body.bodyType != RigidbodyType2D.Static)
                 {
                     body.velocity += body.force * Time.deltaTime;
                     obj.transform.position += (Vector3)(body.velocity * Time.deltaTime);
                 }
-                if (body is not null)
-                {
-                    body.force = Vector2.zero;
-                }
+                body.force = Vector2.zero;
             }
             Collider2D[] colliders = objects.SelectMany(o => o.components.OfType<Collider2D>()).Where(c => c.enabled).ToArray();
-            bool[] moving = colliders.Select(c => c.GetComponent<Rigidbody2D>() is not null).ToArray();
+            bool[] hasBody = colliders.Select(c => c.GetComponent<Rigidbody2D>() is not null).ToArray();
             Vector2[] centre = colliders.Select(c => (Vector2)c.transform.position).ToArray();
             Vector2[] half = colliders.Select(c => c.half).ToArray();
             HashSet<(int, int)> touching = new HashSet<(int, int)>();
@@ -94,7 +96,7 @@ namespace UnityEngine
                 {
                     Collider2D a = colliders[i];
                     Collider2D b = colliders[j];
-                    if (ReferenceEquals(a.gameObject, b.gameObject) || !(moving[i] || moving[j]) || System.Math.Abs(centre[i].x - centre[j].x) >= half[i].x + half[j].x || System.Math.Abs(centre[i].y - centre[j].y) >= half[i].y + half[j].y)
+                    if (ReferenceEquals(a.gameObject, b.gameObject) || !(hasBody[i] || hasBody[j]) || System.Math.Abs(centre[i].x - centre[j].x) >= half[i].x + half[j].x || System.Math.Abs(centre[i].y - centre[j].y) >= half[i].y + half[j].y)
                     {
                         continue;
                     }
