@@ -16,6 +16,7 @@ public class ColdMeter : MonoBehaviour
     public Sprite[] meter = new Sprite[23];
     private float timer = 0.0f;         //set our timer to zero
     private float nextTime;
+    private bool dead;
 
   void Start()
   {
@@ -38,7 +39,11 @@ public class ColdMeter : MonoBehaviour
         if (coldLevel >= 2200){
             //creating our transition animation before moving to the main menu upon having died
             timer += Time.deltaTime;
-            spawnDeath();
+            // The death effect spawns once, not every frame of the fade.
+            if (!dead){
+                dead = true;
+                spawnDeath();
+            }
             if (timer > nextTime) {
             timer = 0.0f;
             AutoFade.LoadLevel("Main Menu", 3, 1, Color.cyan); }

@@ -59,7 +59,8 @@ public class IceSlider : MonoBehaviour
     // is off screen
     private void MoveIfInRange(){
         // Launch happens once, within 1.2 viewport units. Direction is locked toward the player's
-        // position at that moment and never re-aimed.
+        // position at that moment and never re-aimed. Once past the player and more than 0.6
+        // away, the cube is removed.
         if(Hypot(enemyPos, playerPos) < 1.2f && !checkForPlayer) {
             checkForPlayer = true;
             moveHori = player.transform.position.x - transform.position.x;
@@ -67,7 +68,7 @@ public class IceSlider : MonoBehaviour
             SetSpriteDir();
             enemy.velocity = new Vector2(moveHori, moveVert).normalized * speed;
             velInit = enemy.velocity;
-        }else if(Hypot(enemyPos, playerPos) > 0.6f && checkForPlayer || velInit != enemy.velocity){
+        }else if(Hypot(enemyPos, playerPos) > 0.6f && checkForPlayer && Vector2.Dot(enemy.velocity, player.transform.position - transform.position) < 0 || velInit != enemy.velocity){
             player.GetComponent<GustWave>().gustLeft--;
             Destroy(this.gameObject);
         }

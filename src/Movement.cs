@@ -193,6 +193,7 @@ public class Movement : MonoBehaviour
                 {
                     swapTemp = Instantiate(hand.GetComponent<ShootandAngle>().items[GetComponent<UISelect>().item - 1], transform.position - new Vector3(0, 3), Quaternion.Euler(new Vector3(0,0,0)));
                     swapTemp.transform.localScale = new Vector3(2, 2, 2);
+                    collision.gameObject.GetComponent<BoxCollider2D>().enabled = false;
                     hand.GetComponent<ShootandAngle>().items[GetComponent<UISelect>().item - 1] = Flamethrower;
                     itemSprite = collision.gameObject.GetComponent<SpriteRenderer>().sprite;
                     hand.GetComponent<SpriteRenderer>().sprite = itemSprite;
@@ -232,6 +233,7 @@ public class Movement : MonoBehaviour
                 {
                     swapTemp = Instantiate(hand.GetComponent<ShootandAngle>().items[GetComponent<UISelect>().item - 1], transform.position - new Vector3(0, 3), Quaternion.Euler(new Vector3(0,0,0)));
                     swapTemp.transform.localScale = new Vector3(2, 2, 2);
+                    collision.gameObject.GetComponent<BoxCollider2D>().enabled = false;
                     hand.GetComponent<ShootandAngle>().items[GetComponent<UISelect>().item - 1] = campFire;
                     itemSprite = collision.gameObject.GetComponent<SpriteRenderer>().sprite;
                     hand.GetComponent<SpriteRenderer>().sprite = itemSprite;
@@ -271,6 +273,7 @@ public class Movement : MonoBehaviour
                 {
                     swapTemp = Instantiate(hand.GetComponent<ShootandAngle>().items[GetComponent<UISelect>().item - 1], transform.position - new Vector3(0, 3), Quaternion.Euler(new Vector3(0,0,0)));
                     swapTemp.transform.localScale = new Vector3(2, 2, 2);
+                    collision.gameObject.GetComponent<BoxCollider2D>().enabled = false;
                     hand.GetComponent<ShootandAngle>().items[GetComponent<UISelect>().item - 1] = cocoa;
                     itemSprite = collision.gameObject.GetComponent<SpriteRenderer>().sprite;
                     hand.GetComponent<SpriteRenderer>().sprite = itemSprite;
@@ -310,6 +313,7 @@ public class Movement : MonoBehaviour
                 {
                     swapTemp = Instantiate(hand.GetComponent<ShootandAngle>().items[GetComponent<UISelect>().item - 1], transform.position - new Vector3(0, 3), Quaternion.Euler(new Vector3(0,0,0)));
                     swapTemp.transform.localScale = new Vector3(2, 2, 2);
+                    collision.gameObject.GetComponent<BoxCollider2D>().enabled = false;
                     hand.GetComponent<ShootandAngle>().items[GetComponent<UISelect>().item - 1] = dynamite;
                     itemSprite = collision.gameObject.GetComponent<SpriteRenderer>().sprite;
                     hand.GetComponent<SpriteRenderer>().sprite = itemSprite;

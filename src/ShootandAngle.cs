@@ -152,8 +152,9 @@ public class ShootandAngle : MonoBehaviour
                 else
                     playerScript.gameObject.GetComponent<ColdMeter>().coldLevel = 0.0f;
             }
-            else if (items[playerScript.GetComponent<UISelect>().item - 1].CompareTag("Dynamite"))
+            else if (items[playerScript.GetComponent<UISelect>().item - 1].CompareTag("Dynamite") && expTimer == 1.5f)
             {
+                // There is one fuse, so a dynamite is thrown only while none is in flight.
                 dynamiteLocation = new Vector2(mousePos.x, mousePos.y);
                 // The dynamite prefab is the slot's own object, so it has to be spawned before the
                 // slot is cleared below.
@@ -181,26 +182,27 @@ public class ShootandAngle : MonoBehaviour
         if (flareTimer < 2.0f && flareTimer > 0.0f)
         {
             flareTimer -= Time.deltaTime;
-            // Blinks the slot icon every frame of the cooldown. The slot read is whichever one is
-            // selected now, which may not be the flare slot. The alpha is set to 255, which Color
-            // clamps to fully opaque.
-            if(playerScript.GetComponent<UISelect>().itemImage[playerScript.GetComponent<UISelect>().item - 1].GetComponent<Image>().color.a > 0)
+            // Blinks the icon of the slot the flare gun fired from, every frame of the cooldown.
+            // The alpha is set to 255, which Color clamps to fully opaque.
+            if(playerScript.GetComponent<UISelect>().itemImage[flareNum].GetComponent<Image>().color.a > 0)
             {
                 flareFlash.a = 0;
-                playerScript.GetComponent<UISelect>().itemImage[playerScript.GetComponent<UISelect>().item - 1].GetComponent<Image>().color = flareFlash;
+                playerScript.GetComponent<UISelect>().itemImage[flareNum].GetComponent<Image>().color = flareFlash;
             }
             else
             {
                 flareFlash.a = 255;
-                playerScript.GetComponent<UISelect>().itemImage[playerScript.GetComponent<UISelect>().item - 1].GetComponent<Image>().color = flareFlash;
+                playerScript.GetComponent<UISelect>().itemImage[flareNum].GetComponent<Image>().color = flareFlash;
             }
                 
         }
         else if (flareTimer < 0.0f)
         {
             // A frame can push the timer below zero; this resets it to exactly 2.0 so the flare
-            // gun can fire again.
+            // gun can fire again, and shows its icon again.
             flareTimer = 2.0f;
+            flareFlash.a = 255;
+            playerScript.GetComponent<UISelect>().itemImage[flareNum].GetComponent<Image>().color = flareFlash;
         }
 
 

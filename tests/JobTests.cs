@@ -242,6 +242,12 @@ public class JobTests : GameTest
         Assert.True(cube == null);
         Assert.Equal(0, Player.GetComponent<GustWave>().gustLeft);
         Assert.Equal(0, Player.GetComponent<ColdMeter>().coldLevel);
+        // Launched from more than 0.6 away, a cube slides on until it reaches the player.
+        cube = Spawn(Get<IceSliderSpawner>().cubePrefab, Player.transform.position.x + 20, Player.transform.position.y + 14);
+        Run("wait 2");
+        Assert.False(cube == null);
+        Run("wait 200");
+        Assert.Equal(200, Player.GetComponent<ColdMeter>().coldLevel);
     }
 
     [Fact]
@@ -350,8 +356,11 @@ public class JobTests : GameTest
     {
         Calm();
         PickUp(Player.GetComponent<Movement>().FlareGun);
+        PickUp(Player.GetComponent<Movement>().cocoa);
         Run("mouse 10 20");
+        Run("hold 1");
         Run("wait 1");
+        Run("release 1");
         Run("click");
         GameObject flare = Assert.Single(Tagged("Bullet"));
         Assert.Equal(new Vector2(10, 0), flare.GetComponent<Rigidbody2D>().velocity);
@@ -361,7 +370,15 @@ public class JobTests : GameTest
         Run("click");
         Assert.NotEqual(alpha, icon.color.a);
         Assert.Single(Tagged("Bullet"));
+        // The flare gun's own icon blinks while another slot is selected, and shows once the cooldown ends.
+        Run("hold 2");
         Run("wait 120");
+        Run("release 2");
+        Assert.Equal(100, Player.GetComponent<UISelect>().itemImage[1].color.a);
+        Assert.True(icon.color.a > 0);
+        Run("hold 1");
+        Run("wait 1");
+        Run("release 1");
         Run("click");
         Assert.Equal(2, Tagged("Bullet").Length);
     }

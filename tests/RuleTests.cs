@@ -117,7 +117,12 @@ public class RuleTests : GameTest
         GameObject dynamite = Added(() => Run("click"));
         Assert.Equal(new Vector2(5, 0), dynamite.GetComponent<Rigidbody2D>().velocity);
         Assert.Equal(new Vector3(2, 2, 2), dynamite.transform.localScale);
-        Run("wait 89");
+        // A second dynamite waits in its slot while the first is in flight.
+        Run("wait 30");
+        PickUp(Player.GetComponent<Movement>().dynamite);
+        Assert.Null(Added(() => Run("click")));
+        Assert.NotNull(Player.GetComponent<Movement>().hand.GetComponent<ShootandAngle>().items[0]);
+        Run("wait 57");
         Assert.False(dynamite.GetComponent<Animator>().GetBool("exploding"));
         Run("wait 2");
         Assert.True(dynamite.GetComponent<Animator>().GetBool("exploding"));

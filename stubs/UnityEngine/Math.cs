@@ -16,6 +16,8 @@ namespace UnityEngine
 
         public Vector2 normalized => ((Vector3)this).normalized;
 
+        public static float Dot(Vector2 a, Vector2 b) => a.x * b.x + a.y * b.y;
+
         public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
         public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
         public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
