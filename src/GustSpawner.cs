@@ -15,7 +15,7 @@ public class GustSpawner : MonoBehaviour
     public GameObject cubePrefab;
 
     private float timer;
-    private float temp;
+    private float lastSpawnSecond;
 
     private int iceRate;
     private int reducedLevel;
@@ -43,7 +43,7 @@ public class GustSpawner : MonoBehaviour
         chaserPrefab.GetComponent<Chaser>().player = GetComponent<CameraController>().player;
         shooterPrefab.GetComponent<Shooter>().player= GetComponent<CameraController>().player;
         cubePrefab.GetComponent<IceSlider>().player = GetComponent<CameraController>().player;
-        temp = 0;
+        lastSpawnSecond = 0;
         timer = 0;
         iceRate = 5;
 
@@ -118,20 +118,20 @@ public class GustSpawner : MonoBehaviour
                 UpgradeGust();
             }
             // Levels 1 to 4 spawn one chaser or shooter whenever the whole second is a multiple of
-            // mod. That is every 6 s, then 3 s, 2 s, then each second. temp allows one spawn per
-            // second across frames.
-            if(reducedLevel % 5 != 0 && (int)Time.time % mod[reducedLevel-1] == 0 && (int)Time.time != temp){
+            // mod. That is every 6 s, then 3 s, 2 s, then each second. lastSpawnSecond allows one
+            // spawn per second across frames.
+            if(reducedLevel % 5 != 0 && (int)Time.time % mod[reducedLevel-1] == 0 && (int)Time.time != lastSpawnSecond){
                 if(FlipCoin()){
                     CreateRandomChaser();
                 }else{
                     CreateRandomShooter();
                 }
-                temp = (int) Time.time;
-            }else if(reducedLevel % 5 == 0 && (int)Time.time != temp){
+                lastSpawnSecond = (int) Time.time;
+            }else if(reducedLevel % 5 == 0 && (int)Time.time != lastSpawnSecond){
                 for(int i = 0; i < iceRate; i++){
                      GetComponent<IceSliderSpawner>().CreateRandomIceCube();
                 }
-                temp = (int) Time.time;
+                lastSpawnSecond = (int) Time.time;
             }
         }
     }
