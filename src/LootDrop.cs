@@ -42,31 +42,30 @@ public class LootDrop : MonoBehaviour
         // rolls; changing a case number moves that drop to another roll without changing its odds.
         switch(lootNum)
         {
-            // Rolls 2, 4 and 8 all spawn itemPool[0], so that slot has 3 in 101 odds; the local
-            // names do not select different prefabs.
+            // Rolls 2, 4 and 8 all spawn itemPool[0], so that slot has 3 in 101 odds.
             case 2:
-                GameObject flareGun = Instantiate(itemPool[0], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Instantiate(itemPool[0], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                 break;
 
             case 4:
-                GameObject dynamiteGun = Instantiate(itemPool[0], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Instantiate(itemPool[0], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                 break;
 
             case 8:
-                GameObject cocoa = Instantiate(itemPool[0], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Instantiate(itemPool[0], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                 break;
 
             // Rolls 1, 3 and 7 all spawn itemPool[1], again 3 in 101.
             case 1:
-                GameObject campfire = Instantiate(itemPool[1], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Instantiate(itemPool[1], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                 break;
 
             case 3:
-                GameObject cigarette = Instantiate(itemPool[1], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Instantiate(itemPool[1], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                 break;
 
             case 7:
-                GameObject whisky = Instantiate(itemPool[1], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Instantiate(itemPool[1], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                 break;
 
             // Two rolls share the flame drop, giving it 2 in 101 odds until it has dropped once;
@@ -74,7 +73,7 @@ public class LootDrop : MonoBehaviour
             case 10:
                 if(!flameLoot)
                 {
-                    GameObject flame = Instantiate(itemPool[2], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                    Instantiate(itemPool[2], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                     flameLoot = true;
                 }
                 break;
@@ -82,13 +81,13 @@ public class LootDrop : MonoBehaviour
             case 20:
                 if(!flameLoot)
                 {
-                    GameObject flame = Instantiate(itemPool[2], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                    Instantiate(itemPool[2], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                     flameLoot = true;
                 }
                 break;
 
             case 19:
-                GameObject gold = Instantiate(itemPool[3], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Instantiate(itemPool[3], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                 break;
 
             // Each clothing piece is gated by its own flag, so it spawns at most once per LootDrop
@@ -96,7 +95,7 @@ public class LootDrop : MonoBehaviour
             case 30:
                 if(!bootsLoot)
                 {
-                     GameObject boots = Instantiate(itemPool[4], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                     Instantiate(itemPool[4], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                     bootsLoot = true;
                 }
                 break;
@@ -104,7 +103,7 @@ public class LootDrop : MonoBehaviour
             case 31:
                 if(!hatLoot)
                 {
-                     GameObject hat = Instantiate(itemPool[5], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                     Instantiate(itemPool[5], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                     hatLoot = true;
                 }
                 break;
@@ -112,7 +111,7 @@ public class LootDrop : MonoBehaviour
             case 32:
                 if(!jacketLoot)
                 {
-                   GameObject jacket = Instantiate(itemPool[6], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                   Instantiate(itemPool[6], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                     jacketLoot = true;
                 }
                 break;
@@ -120,7 +119,7 @@ public class LootDrop : MonoBehaviour
             case 33:
                 if(!gloveLoot)
                 {
-                   GameObject gloves = Instantiate(itemPool[7], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                   Instantiate(itemPool[7], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                     gloveLoot = true;
                 }
                 break;
@@ -128,7 +127,7 @@ public class LootDrop : MonoBehaviour
             case 34:
                 if(!scarfLoot)
                 {
-                   GameObject scarf = Instantiate(itemPool[8], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                   Instantiate(itemPool[8], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                     scarfLoot = true;
                 }
                 break;
@@ -150,84 +149,84 @@ public class LootDrop : MonoBehaviour
         switch(chestLoot)
         {
             case 0:
-                GameObject betterGun = Instantiate(itemPool[0], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Instantiate(itemPool[0], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                 break;
             case 1:
-                GameObject betterRest = Instantiate(itemPool[1], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Instantiate(itemPool[1], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                 break;
             // Once a unique item has dropped, its chest roll falls back to itemPool[3] so opening
             // a chest never comes up empty.
             case 2:
                 if(!flameLoot)
                 {
-                    GameObject flame = Instantiate(itemPool[2], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                    Instantiate(itemPool[2], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                     flameLoot = true;
                 }
                 else
                 {
-                    GameObject betterHealth = Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                    Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                 }
                 break;
             case 3:
-                GameObject health = Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                 break;
             case 4:
                 if(!bootsLoot)
                 {
-                     GameObject boots = Instantiate(itemPool[4], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                     Instantiate(itemPool[4], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                     bootsLoot = true;
                 }
                 else
                 {
-                    GameObject betterHealth = Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                    Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                 }
                 break;
             case 5:
                 if(!hatLoot)
                 {
-                     GameObject hat = Instantiate(itemPool[5], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                     Instantiate(itemPool[5], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                     hatLoot = true;
                 }
                 else
                 {
-                     GameObject betterHealth = Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                     Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                 }
                 break;
             case 6:
                 if(!jacketLoot)
                 {
-                   GameObject jacket = Instantiate(itemPool[6], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                   Instantiate(itemPool[6], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                     jacketLoot = true;
                 }
                 else
                 {
-                     GameObject betterHealth = Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                     Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                 }
                 break;
             case 7:
                 if(!gloveLoot)
                 {
-                   GameObject glove = Instantiate(itemPool[7], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                   Instantiate(itemPool[7], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                     gloveLoot = true;
                 }
                 else
                 {
-                     GameObject betterHealth = Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                     Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                 }
                 break;
             case 8:
                 if(!scarfLoot)
                 {
-                   GameObject scarf = Instantiate(itemPool[8], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                   Instantiate(itemPool[8], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                     scarfLoot = true;
                 }
                 else
                 {
-                    GameObject betterHealth = Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                    Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                 }
                 break;
             default:
-                GameObject defaultHealth = Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
                 break;
         }
     }
