@@ -99,7 +99,7 @@ public class Chaser : MonoBehaviour
     
     float Angle(Vector2 a, Vector2 b) {
         // Degrees from a to b; with b directly above a, Atan2(1, 0) gives 90.
-        return Mathf.Atan2(b.y - a.y, b.x - a.x) * 180 / Mathf.PI;
+        return Mathf.Atan2(b.y - a.y, b.x - a.x) * Mathf.Rad2Deg;
     }
 
     float Hypot(Vector3 a, Vector3 b) {

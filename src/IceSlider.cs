@@ -75,7 +75,7 @@ public class IceSlider : MonoBehaviour
     }
     
     float Angle(Vector2 a, Vector2 b) {
-        return Mathf.Atan2(b.y - a.y, b.x - a.x) * 180 / Mathf.PI;
+        return Mathf.Atan2(b.y - a.y, b.x - a.x) * Mathf.Rad2Deg;
     }
 
     float Hypot(Vector3 a, Vector3 b) {

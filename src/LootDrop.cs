@@ -44,28 +44,28 @@ public class LootDrop : MonoBehaviour
         {
             // Rolls 2, 4 and 8 all spawn itemPool[0], so that slot has 3 in 101 odds.
             case 2:
-                Instantiate(itemPool[0], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Instantiate(itemPool[0], enemy.transform.position, Quaternion.identity);
                 break;
 
             case 4:
-                Instantiate(itemPool[0], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Instantiate(itemPool[0], enemy.transform.position, Quaternion.identity);
                 break;
 
             case 8:
-                Instantiate(itemPool[0], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Instantiate(itemPool[0], enemy.transform.position, Quaternion.identity);
                 break;
 
             // Rolls 1, 3 and 7 all spawn itemPool[1], again 3 in 101.
             case 1:
-                Instantiate(itemPool[1], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Instantiate(itemPool[1], enemy.transform.position, Quaternion.identity);
                 break;
 
             case 3:
-                Instantiate(itemPool[1], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Instantiate(itemPool[1], enemy.transform.position, Quaternion.identity);
                 break;
 
             case 7:
-                Instantiate(itemPool[1], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Instantiate(itemPool[1], enemy.transform.position, Quaternion.identity);
                 break;
 
             // Two rolls share the flame drop, giving it 2 in 101 odds until it has dropped once;
@@ -73,7 +73,7 @@ public class LootDrop : MonoBehaviour
             case 10:
                 if(!flameLoot)
                 {
-                    Instantiate(itemPool[2], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                    Instantiate(itemPool[2], enemy.transform.position, Quaternion.identity);
                     flameLoot = true;
                 }
                 break;
@@ -81,13 +81,13 @@ public class LootDrop : MonoBehaviour
             case 20:
                 if(!flameLoot)
                 {
-                    Instantiate(itemPool[2], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                    Instantiate(itemPool[2], enemy.transform.position, Quaternion.identity);
                     flameLoot = true;
                 }
                 break;
 
             case 19:
-                Instantiate(itemPool[3], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Instantiate(itemPool[3], enemy.transform.position, Quaternion.identity);
                 break;
 
             // Each clothing piece is gated by its own flag, so it spawns at most once per LootDrop
@@ -95,7 +95,7 @@ public class LootDrop : MonoBehaviour
             case 30:
                 if(!bootsLoot)
                 {
-                     Instantiate(itemPool[4], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                     Instantiate(itemPool[4], enemy.transform.position, Quaternion.identity);
                     bootsLoot = true;
                 }
                 break;
@@ -103,7 +103,7 @@ public class LootDrop : MonoBehaviour
             case 31:
                 if(!hatLoot)
                 {
-                     Instantiate(itemPool[5], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                     Instantiate(itemPool[5], enemy.transform.position, Quaternion.identity);
                     hatLoot = true;
                 }
                 break;
@@ -111,7 +111,7 @@ public class LootDrop : MonoBehaviour
             case 32:
                 if(!jacketLoot)
                 {
-                   Instantiate(itemPool[6], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                   Instantiate(itemPool[6], enemy.transform.position, Quaternion.identity);
                     jacketLoot = true;
                 }
                 break;
@@ -119,7 +119,7 @@ public class LootDrop : MonoBehaviour
             case 33:
                 if(!gloveLoot)
                 {
-                   Instantiate(itemPool[7], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                   Instantiate(itemPool[7], enemy.transform.position, Quaternion.identity);
                     gloveLoot = true;
                 }
                 break;
@@ -127,7 +127,7 @@ public class LootDrop : MonoBehaviour
             case 34:
                 if(!scarfLoot)
                 {
-                   Instantiate(itemPool[8], enemy.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                   Instantiate(itemPool[8], enemy.transform.position, Quaternion.identity);
                     scarfLoot = true;
                 }
                 break;
@@ -149,84 +149,84 @@ public class LootDrop : MonoBehaviour
         switch(chestLoot)
         {
             case 0:
-                Instantiate(itemPool[0], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Instantiate(itemPool[0], chest.transform.position, Quaternion.identity);
                 break;
             case 1:
-                Instantiate(itemPool[1], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Instantiate(itemPool[1], chest.transform.position, Quaternion.identity);
                 break;
             // Once a unique item has dropped, its chest roll falls back to itemPool[3] so opening
             // a chest never comes up empty.
             case 2:
                 if(!flameLoot)
                 {
-                    Instantiate(itemPool[2], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                    Instantiate(itemPool[2], chest.transform.position, Quaternion.identity);
                     flameLoot = true;
                 }
                 else
                 {
-                    Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                    Instantiate(itemPool[3], chest.transform.position, Quaternion.identity);
                 }
                 break;
             case 3:
-                Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Instantiate(itemPool[3], chest.transform.position, Quaternion.identity);
                 break;
             case 4:
                 if(!bootsLoot)
                 {
-                     Instantiate(itemPool[4], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                     Instantiate(itemPool[4], chest.transform.position, Quaternion.identity);
                     bootsLoot = true;
                 }
                 else
                 {
-                    Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                    Instantiate(itemPool[3], chest.transform.position, Quaternion.identity);
                 }
                 break;
             case 5:
                 if(!hatLoot)
                 {
-                     Instantiate(itemPool[5], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                     Instantiate(itemPool[5], chest.transform.position, Quaternion.identity);
                     hatLoot = true;
                 }
                 else
                 {
-                     Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                     Instantiate(itemPool[3], chest.transform.position, Quaternion.identity);
                 }
                 break;
             case 6:
                 if(!jacketLoot)
                 {
-                   Instantiate(itemPool[6], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                   Instantiate(itemPool[6], chest.transform.position, Quaternion.identity);
                     jacketLoot = true;
                 }
                 else
                 {
-                     Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                     Instantiate(itemPool[3], chest.transform.position, Quaternion.identity);
                 }
                 break;
             case 7:
                 if(!gloveLoot)
                 {
-                   Instantiate(itemPool[7], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                   Instantiate(itemPool[7], chest.transform.position, Quaternion.identity);
                     gloveLoot = true;
                 }
                 else
                 {
-                     Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                     Instantiate(itemPool[3], chest.transform.position, Quaternion.identity);
                 }
                 break;
             case 8:
                 if(!scarfLoot)
                 {
-                   Instantiate(itemPool[8], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                   Instantiate(itemPool[8], chest.transform.position, Quaternion.identity);
                     scarfLoot = true;
                 }
                 else
                 {
-                    Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                    Instantiate(itemPool[3], chest.transform.position, Quaternion.identity);
                 }
                 break;
             default:
-                Instantiate(itemPool[3], chest.transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+                Instantiate(itemPool[3], chest.transform.position, Quaternion.identity);
                 break;
         }
     }

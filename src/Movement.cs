@@ -149,7 +149,7 @@ public class Movement : MonoBehaviour
                 {
                     // UISelect.item is treated as 1-based, so item 1 maps to slot 0; the old item
                     // is respawned 3 units below the player at double scale.
-                    swapTemp = Instantiate(hand.GetComponent<ShootandAngle>().items[GetComponent<UISelect>().item - 1], transform.position - new Vector3(0, 3), Quaternion.Euler(new Vector3(0,0,0)));
+                    swapTemp = Instantiate(hand.GetComponent<ShootandAngle>().items[GetComponent<UISelect>().item - 1], transform.position - new Vector3(0, 3), Quaternion.identity);
                     swapTemp.transform.localScale = new Vector3(2, 2, 2);
                     collision.gameObject.GetComponent<BoxCollider2D>().enabled = false;
                     hand.GetComponent<ShootandAngle>().items[GetComponent<UISelect>().item - 1] = FlareGun;
@@ -191,7 +191,7 @@ public class Movement : MonoBehaviour
                 }
                 else if (i == 2 && hand.GetComponent<ShootandAngle>().items[i] != null) // if all slots are full
                 {
-                    swapTemp = Instantiate(hand.GetComponent<ShootandAngle>().items[GetComponent<UISelect>().item - 1], transform.position - new Vector3(0, 3), Quaternion.Euler(new Vector3(0,0,0)));
+                    swapTemp = Instantiate(hand.GetComponent<ShootandAngle>().items[GetComponent<UISelect>().item - 1], transform.position - new Vector3(0, 3), Quaternion.identity);
                     swapTemp.transform.localScale = new Vector3(2, 2, 2);
                     collision.gameObject.GetComponent<BoxCollider2D>().enabled = false;
                     hand.GetComponent<ShootandAngle>().items[GetComponent<UISelect>().item - 1] = Flamethrower;
@@ -231,7 +231,7 @@ public class Movement : MonoBehaviour
                 }
                 else if (i == 2 && hand.GetComponent<ShootandAngle>().items[i] != null) // if all slots are full
                 {
-                    swapTemp = Instantiate(hand.GetComponent<ShootandAngle>().items[GetComponent<UISelect>().item - 1], transform.position - new Vector3(0, 3), Quaternion.Euler(new Vector3(0,0,0)));
+                    swapTemp = Instantiate(hand.GetComponent<ShootandAngle>().items[GetComponent<UISelect>().item - 1], transform.position - new Vector3(0, 3), Quaternion.identity);
                     swapTemp.transform.localScale = new Vector3(2, 2, 2);
                     collision.gameObject.GetComponent<BoxCollider2D>().enabled = false;
                     hand.GetComponent<ShootandAngle>().items[GetComponent<UISelect>().item - 1] = campFire;
@@ -271,7 +271,7 @@ public class Movement : MonoBehaviour
                 }
                 else if (i == 2 && hand.GetComponent<ShootandAngle>().items[i] != null) // if all slots are full
                 {
-                    swapTemp = Instantiate(hand.GetComponent<ShootandAngle>().items[GetComponent<UISelect>().item - 1], transform.position - new Vector3(0, 3), Quaternion.Euler(new Vector3(0,0,0)));
+                    swapTemp = Instantiate(hand.GetComponent<ShootandAngle>().items[GetComponent<UISelect>().item - 1], transform.position - new Vector3(0, 3), Quaternion.identity);
                     swapTemp.transform.localScale = new Vector3(2, 2, 2);
                     collision.gameObject.GetComponent<BoxCollider2D>().enabled = false;
                     hand.GetComponent<ShootandAngle>().items[GetComponent<UISelect>().item - 1] = cocoa;
@@ -311,7 +311,7 @@ public class Movement : MonoBehaviour
                 }
                 else if (i == 2 && hand.GetComponent<ShootandAngle>().items[i] != null) // if all slots are full
                 {
-                    swapTemp = Instantiate(hand.GetComponent<ShootandAngle>().items[GetComponent<UISelect>().item - 1], transform.position - new Vector3(0, 3), Quaternion.Euler(new Vector3(0,0,0)));
+                    swapTemp = Instantiate(hand.GetComponent<ShootandAngle>().items[GetComponent<UISelect>().item - 1], transform.position - new Vector3(0, 3), Quaternion.identity);
                     swapTemp.transform.localScale = new Vector3(2, 2, 2);
                     collision.gameObject.GetComponent<BoxCollider2D>().enabled = false;
                     hand.GetComponent<ShootandAngle>().items[GetComponent<UISelect>().item - 1] = dynamite;

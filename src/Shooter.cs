@@ -74,7 +74,7 @@ public class Shooter : MonoBehaviour
             walking = true;
             if (Hypot(enemyPos, playerPos) < .3)
             {
-                enemy.velocity = new Vector2(0,0);
+                enemy.velocity = Vector2.zero;
                 walking = false;
             }
             else
