@@ -78,10 +78,7 @@ public class ColdMeter : MonoBehaviour
     void spawnDeath()
     {
         // Instantiate at the player's position and zero rotation.
-        Vector3 center = new Vector3(Screen.width/2, Screen.height/2, 0);
-
-        center = Camera.main.ViewportToWorldPoint(center);
-        Instantiate(prefab, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+        Instantiate(prefab, transform.position, Quaternion.identity);
     }
 
     // to inherit the specifc damage associated with the enemies object type
