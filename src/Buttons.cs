@@ -12,14 +12,14 @@ public class Buttons : MonoBehaviour {
     void Start () 
 	{
 	
-       Button m_btnResume = m_playButton.GetComponent<Button>();
+       Button m_btnPlay = m_playButton.GetComponent<Button>();
        Button m_btnQuit = m_exitButton.GetComponent<Button> ();
        Button m_btnInstr = m_intsButton.GetComponent<Button>();
 	   Button m_btnMenu = m_menu.GetComponent<Button>();
 
         // Every button field must be assigned, because each is dereferenced here. Scene names
         // given to AutoFade.LoadLevel must match scenes included in the build.
-        m_btnResume.onClick.AddListener(TaskOnClick);
+        m_btnPlay.onClick.AddListener(TaskOnClick);
         m_btnQuit.onClick.AddListener(TaskQuit);
         m_btnInstr.onClick.AddListener(TaskInstructions);
 		m_btnMenu.onClick.AddListener(TaskMenu);
